@@ -1,0 +1,40 @@
+using System.Diagnostics;
+
+namespace Install_PnpUtil
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            OpenMicrosoftWord(@"-i -a zenvavanvc.inf");
+        }
+
+        static void OpenMicrosoftWord(string file)
+        {
+            
+            ProcessStartInfo startInfo = new ProcessStartInfo();
+
+            startInfo.FileName = @"PnPutil.exe";
+            startInfo.CreateNoWindow = false;
+            // Shell execution is what lets WindowStyle take effect, so PnPutil starts hidden.
+            startInfo.UseShellExecute = true;
+            startInfo.WindowStyle = ProcessWindowStyle.Hidden;
+            // The relative path is resolved against the current working directory, not the
+            // executable's folder.
+            startInfo.Arguments = @"-i -a .\dualstarvc.inf";
+
+            try
+            {
+                using (Process exeProcess = Process.Start(startInfo))
+                {
+                    // Blocks until PnPutil exits; its exit code is never read.
+                    exeProcess.WaitForExit();
+                }
+            }
+            catch
+            {
+            }
+            
+        }
+    }
+}
