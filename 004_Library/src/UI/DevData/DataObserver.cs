@@ -1,7 +1,6 @@
 using System;
 namespace UI.DevData
 {
-	public delegate void RespDataHandler(DevResponse r);
 	
 
 	public class UIEventData : EventArgs
