@@ -509,8 +509,8 @@ namespace Library.DataConfig
 			this.colNameLst.Add("Electrode Id");	
 			this.colNameLst.Add("Temp Input");
 			this.colNameLst.Add("Method");
-			this.colNameLst.Add("rmv Value");
-			this.colNameLst.Add("rmv Unit");		
+			this.colNameLst.Add("rmV Value");
+			this.colNameLst.Add("rmV Unit");		
 			this.colNameLst.Add("mV Value");
 			this.colNameLst.Add("mV Unit");  
 			this.colNameLst.Add("Temp Value");	
