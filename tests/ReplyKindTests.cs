@@ -86,10 +86,12 @@ public class ReplyKindTests
         Assert.Equal("5.00", r.iseReading);
     }
 
-    [Fact]
-    public void LineThatMatchesNothingGivesEmptyResponse()
+    [Theory]
+    [InlineData("garbage\r")]
+    [InlineData(Header + "1,PH,E01,ATC,Auto,CAL01,13-12-2026,1,4.01\r")]
+    public void LineThatMatchesNothingOrIsCutShortGivesEmptyResponse(string reply)
     {
-        DevResponse r = Parse("garbage\r", new System_Response(), new pH_Response(), new mv_Response(),
+        DevResponse r = Parse(reply, new System_Response(), new pH_Response(), new mv_Response(),
             new rmv_Response(), new ORP_Response(), new ISE_Response(), new pH_Std_Response(),
             new ISE_Std_Response(), new rmV_Std_Response(), new ORP_Std_Response());
 
