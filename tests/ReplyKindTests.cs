@@ -86,6 +86,39 @@ public class ReplyKindTests
         Assert.Equal("5.00", r.iseReading);
     }
 
+    [Fact]
+    public void IseReportInFahrenheitKeepsItsCalibrationPoints()
+    {
+        string report = Header + "2,FLUORIDE,E04,ATC,Auto,CAL02,13-12-2026,"
+            + "1,1.00,ppm,120.5,mV,77.0,F,2,10.0,ppm,62.3,mV,77.0,F,-58.2,mV/dec\r";
+
+        var r = Assert.IsType<DevStdResponse_ISE>(Parse(report, new ISE_Std_Response()));
+
+        Assert.Equal(2, r.getRow_DataLst().Count);
+        Assert.Equal("F", r.getRow_DataLst()[1].colValueLst[6]);
+    }
+
+    [Fact]
+    public void OrpReportIsReadByItsOwnParser()
+    {
+        string report = Header + "2,ORP,E03,ATC,Auto,CAL03,13-12-2026,1,220.5,RmV,230.1,mV,77.0,F,220.0,mV\r";
+
+        DevResponse r = Parse(report, new ISE_Std_Response(), new rmV_Std_Response(), new ORP_Std_Response());
+
+        Assert.IsType<DevCalResponse_ORP>(r);
+        Assert.Equal("220.5", Value(r, "RmV Value"));
+    }
+
+    [Fact]
+    public void CutShortReportsAreRejectedWithoutThrowing()
+    {
+        var ise = new ISE_Std_Response();
+        Assert.False(ise.RespMatches(ise.Tokenize(Header + "2,FLUORIDE,E04,ATC,Auto,CAL02,13-12-2026,1,1.00,ppm,120.5\r")));
+
+        var ph = new pH_Std_Response();
+        Assert.False(ph.RespMatches(ph.Tokenize(Header + "1,PH,E01,ATC,Auto,CAL01,13-12-2026,1,4.01,pH,171.2\r")));
+    }
+
     [Theory]
     [InlineData("garbage\r")]
     [InlineData(Header + "1,PH,E01,ATC,Auto,CAL01,13-12-2026,1,4.01\r")]

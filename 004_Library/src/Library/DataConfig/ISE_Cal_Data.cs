@@ -48,7 +48,7 @@ namespace Library.DataConfig
             {
                 if (tokens[2] == "ppm" || tokens[2] == "mg/L" || tokens[2] == "M" || tokens[2] == "%" || tokens[2] == "")
                 {
-                    if (tokens[4] == "mV" && tokens[6] == "C")
+                    if (tokens[4] == "mV" && (tokens[6] == "C" || tokens[6] == "F"))
                     {
                         return true;
                     }

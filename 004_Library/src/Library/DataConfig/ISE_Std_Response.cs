@@ -58,13 +58,13 @@ namespace Library.DataConfig
 
         private Boolean Matches(String[] tokens)
         {
-            if (tokens.Length > colNameLst.Count)
+            if (tokens.Length > 16)
             {
                 if (tokens[4] == "FLUORIDE")
                 {
                     if (tokens[12] == "ppm" || tokens[12] == "mg/L" || tokens[12] == "M" || tokens[12] == "%" || tokens[12] == "")
                     {
-                        if (tokens[14] == "mV" && tokens[16] == "C")
+                        if (tokens[14] == "mV" && (tokens[16] == "C" || tokens[16] == "F"))
                         {
                             return true;
                         }

@@ -50,7 +50,7 @@ namespace Library.DataConfig
         {
             if (tokens.Length >= (colNameLst.Count) && tokens[2] == "pH")
             {
-                if (tokens[4] == "mV" && tokens[6] == "C" && tokens[8] == "s")
+                if (tokens[4] == "mV" && (tokens[6] == "C" || tokens[6] == "F") && tokens[8] == "s")
                 {
                     return true;
                 }

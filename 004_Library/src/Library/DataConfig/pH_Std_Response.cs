@@ -56,9 +56,9 @@ namespace Library.DataConfig
 
         private Boolean Matches(String[] tokens)
         {
-            if (tokens.Length > colNameLst.Count)
+            if (tokens.Length > 18)
             {
-                if (tokens[4] == "PH" && tokens[12] == "pH" && tokens[14] == "mV" && tokens[16] == "C" && tokens[18] == "s")
+                if (tokens[4] == "PH" && tokens[12] == "pH" && tokens[14] == "mV" && (tokens[16] == "C" || tokens[16] == "F") && tokens[18] == "s")
                 {
 
                     return true;

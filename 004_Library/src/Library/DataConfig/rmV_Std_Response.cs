@@ -71,7 +71,7 @@ namespace Library.DataConfig
         {
             if (tokens.Length >= (colNameLst.Count))
             {
-                if (tokens[4] == "PH" && tokens[12] == "RmV" && tokens[14] == "mV" && tokens[16] == "C")
+                if (tokens[4] == "PH" && tokens[12] == "RmV" && tokens[14] == "mV" && (tokens[16] == "C" || tokens[16] == "F"))
                 {
                     return true;
                 }
