@@ -94,6 +94,16 @@ public class DataLogTests
     }
 
     [Fact]
+    public void CalibrationReportKeepsItsCalibrationDate()
+    {
+        var sd = new StorageData();
+        StorageData.fillStorageData(2, ref sd, Parse("SN1001,1.02,13-12-2026 10:15:30,2,ORP,E03,ATC,Auto,CAL03,01-12-2026,"
+            + "1,220.5,RmV,230.1,mV,25.0,C,220.0,mV\r", new ORP_Std_Response()));
+
+        Assert.Equal("01-12-2026", sd.chFullDataSet.strCalibrationDate);
+    }
+
+    [Fact]
     public void SameDeviceIgnoresTheSoftwareRevision()
     {
         var meter = new DeviceData { MeterModel = "XL 600", SerialNo = "SN1001", SoftwareRevision = "1.02" };

@@ -51,14 +51,14 @@ namespace Library.DataConfig
         }
 
         /// <summary>
-        /// Returns three values for the four columns above, so callers must not assume the counts
-        /// match.
+        /// Returns three values for the four columns above, in their order, with none for Source, so
+        /// callers must not assume the counts match.
         /// </summary>
         public System.Collections.Generic.List<string> GetColumnValues() {
             return new System.Collections.Generic.List<string> {
                 this.SessionId.ToString(),
-                this.DateTime.ToString(),
-                this.SystemMode
+                this.SystemMode,
+                this.DateTime.ToString()
             };
         }
     }

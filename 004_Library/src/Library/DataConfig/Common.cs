@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UI.DevData;
 
 
@@ -143,49 +144,49 @@ namespace Library.DataConfig
 
             try
             {
-                dt = DateTime.ParseExact(s, "dd/MM/yyyy HH:mm:ss", null); isDateConversion = true;
+                dt = DateTime.ParseExact(s, "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
             }
             catch (System.FormatException)
             {
                 try
                 {
-                    dt = DateTime.ParseExact(s, "d'/'MM'/'yyyy HH:mm:ss", null); isDateConversion = true;
+                    dt = DateTime.ParseExact(s, "d'/'MM'/'yyyy HH:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
                 }
                 catch (System.FormatException)
                 {
                     try
                     {
-                        dt = DateTime.ParseExact(s, "dd/M/yyyy HH:mm:ss", null); isDateConversion = true;
+                        dt = DateTime.ParseExact(s, "dd/M/yyyy HH:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
                     }
                     catch (System.FormatException)
                     {
                         try
                         {
-                            dt = DateTime.ParseExact(s, "dd'/'MM'/'yyyy H:mm:ss", null); isDateConversion = true;
+                            dt = DateTime.ParseExact(s, "dd'/'MM'/'yyyy H:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
                         }
                         catch (System.FormatException)
                         {
                             try
                             {
-                                dt = DateTime.ParseExact(s, "d/M/yyyy HH:mm:ss", null); isDateConversion = true;
+                                dt = DateTime.ParseExact(s, "d/M/yyyy HH:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
                             }
                             catch (System.FormatException)
                             {
                                 try
                                 {
-                                    dt = DateTime.ParseExact(s, "d/MM/yyyy H:mm:ss", null); isDateConversion = true;
+                                    dt = DateTime.ParseExact(s, "d/MM/yyyy H:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
                                 }
                                 catch (System.FormatException)
                                 {
                                     try
                                     {
-                                        dt = DateTime.ParseExact(s, "dd/M/yyyy H:mm:ss", null); isDateConversion = true;
+                                        dt = DateTime.ParseExact(s, "dd/M/yyyy H:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
                                     }
                                     catch (System.FormatException)
                                     {
                                         try
                                         {
-                                            dt = DateTime.ParseExact(s, "d/M/yyyy H:mm:ss", null); isDateConversion = true;
+                                            dt = DateTime.ParseExact(s, "d/M/yyyy H:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
                                         }
 
                                         catch (System.FormatException)
@@ -308,25 +309,25 @@ namespace Library.DataConfig
 
                 try
                 {
-                    dt = DateTime.ParseExact(s, "dd/MM/yyyy HH:mm:ss", null); isDateConversion = true;
+                    dt = DateTime.ParseExact(s, "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
                 }
                 catch (System.FormatException)
                 {
                     try
                     {
-                        dt = DateTime.ParseExact(s, "d/MM/yyyy HH:mm:ss", null); isDateConversion = true;
+                        dt = DateTime.ParseExact(s, "d/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
                     }
                     catch (System.FormatException)
                     {
                         try
                         {
-                            dt = DateTime.ParseExact(s, "dd/M/yyyy HH:mm:ss", null); isDateConversion = true;
+                            dt = DateTime.ParseExact(s, "dd/M/yyyy HH:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
                         }
                         catch (System.FormatException)
                         {
                             try
                             {
-                                dt = DateTime.ParseExact(s, "dd/MM/yyyy H:mm:ss", null); isDateConversion = true;
+                                dt = DateTime.ParseExact(s, "dd/MM/yyyy H:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
                             }
                             catch (System.FormatException)
                             {
@@ -443,25 +444,25 @@ namespace Library.DataConfig
 
                 try
                 {
-                    dt = DateTime.ParseExact(s, "dd/MM/yyyy HH:mm:ss", null); isDateConversion = true;
+                    dt = DateTime.ParseExact(s, "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
                 }
                 catch (System.FormatException)
                 {
                     try
                     {
-                        dt = DateTime.ParseExact(s, "d/MM/yyyy HH:mm:ss", null); isDateConversion = true;
+                        dt = DateTime.ParseExact(s, "d/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
                     }
                     catch (System.FormatException)
                     {
                         try
                         {
-                            dt = DateTime.ParseExact(s, "dd/M/yyyy HH:mm:ss", null); isDateConversion = true;
+                            dt = DateTime.ParseExact(s, "dd/M/yyyy HH:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
                         }
                         catch (System.FormatException)
                         {
                             try
                             {
-                                dt = DateTime.ParseExact(s, "dd/MM/yyyy H:mm:ss", null); isDateConversion = true;
+                                dt = DateTime.ParseExact(s, "dd/MM/yyyy H:mm:ss", CultureInfo.InvariantCulture); isDateConversion = true;
                             }
                             catch (System.FormatException)
                             {

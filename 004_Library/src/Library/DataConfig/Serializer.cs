@@ -11,16 +11,28 @@ namespace Library.DataConfig
         {
             IFormatter formatter = new BinaryFormatter();
             Stream stream = new FileStream(filename,FileMode.Create, FileAccess.Write, FileShare.None);
-            formatter.Serialize(stream, obj);
-            stream.Close();
+            try
+            {
+                formatter.Serialize(stream, obj);
+            }
+            finally
+            {
+                stream.Close();
+            }
         }
         public Object DeSerialize(String filename)
         {
             Object obj = new object();
             IFormatter formatter = new BinaryFormatter();
             Stream stream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
-            obj = formatter.Deserialize(stream);
-            stream.Close();
+            try
+            {
+                obj = formatter.Deserialize(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
             return obj;
         }
     }

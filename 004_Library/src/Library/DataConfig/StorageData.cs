@@ -196,7 +196,7 @@ namespace Library.DataConfig
                     sd.chFullDataSet.strCalibration = r.getRow().colValueLst[i].ToString();
                 }
 
-                if (r.getRow().colNameLst[i].ToString() == "Calibration Date")
+                if (String.Equals(r.getRow().colNameLst[i].ToString(), "Calibration Date", StringComparison.OrdinalIgnoreCase))
                 {
                     sd.chFullDataSet.strCalibrationDate = r.getRow().colValueLst[i].ToString();
                 }
