@@ -23,7 +23,7 @@ public class InstallerTests
             string output = installer.StandardOutput.ReadToEnd();
             installer.WaitForExit();
 
-            Assert.Contains("-i -a .dualstarvc.inf", output);
+            Assert.Contains("-i -a zenvavanvc.inf", output);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 
 namespace Install_PnpUtil
@@ -21,18 +22,21 @@ namespace Install_PnpUtil
             startInfo.WindowStyle = ProcessWindowStyle.Hidden;
             // The relative path is resolved against the current working directory, not the
             // executable's folder.
-            startInfo.Arguments = @"-i -a .\dualstarvc.inf";
+            startInfo.Arguments = file;
 
             try
             {
                 using (Process exeProcess = Process.Start(startInfo))
                 {
-                    // Blocks until PnPutil exits; its exit code is never read.
+                    // Blocks until PnPutil exits; its exit code becomes the installer's.
                     exeProcess.WaitForExit();
+                    Environment.ExitCode = exeProcess.ExitCode;
                 }
             }
-            catch
+            catch (Exception e)
             {
+                Console.Error.WriteLine(e.Message);
+                Environment.ExitCode = 1;
             }
             
         }
