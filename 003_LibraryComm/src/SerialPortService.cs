@@ -23,6 +23,7 @@ namespace Library.Comm
             MonitorDeviceChanges();
         }
         private string[] _serialPorts;
+        private readonly object _serialPortsLock = new object();
 
         private ManagementEventWatcher arrival;
         private ManagementEventWatcher removal;
@@ -36,6 +37,8 @@ namespace Library.Comm
         {
             arrival.Stop();
             removal.Stop();
+            arrival.Dispose();
+            removal.Dispose();
         }
         private void MonitorDeviceChanges()
         {
@@ -62,7 +65,7 @@ namespace Library.Comm
         public string GetCOMPortAt(int index)
         {
             string comPort;
-            lock(_serialPorts)
+            lock(_serialPortsLock)
             {
                 // The list is re-read on every call, so indexes follow the current port order.
                 _serialPorts = GetAvailableSerialPorts();
@@ -82,9 +85,7 @@ namespace Library.Comm
         {
             try
             {
-                // The lock target is replaced inside the lock, so a later caller may lock a
-                // different array than one already inside.
-                lock (_serialPorts)
+                lock (_serialPortsLock)
                 {
                     var currentSerialPorts = GetAvailableSerialPorts();
                     // SequenceEqual is order-sensitive, so the same ports in a different order

@@ -55,6 +55,11 @@ namespace System.Management
             timer = null;
         }
 
+        public void Dispose()
+        {
+            Stop();
+        }
+
         private void Poll(object state)
         {
             HashSet<string> current = ListNodes();
