@@ -7,10 +7,10 @@ namespace Install_PnpUtil
     {
         static void Main(string[] args)
         {
-            OpenMicrosoftWord(@"-i -a zenvavanvc.inf");
+            InstallDriver(@"-i -a zenvavanvc.inf");
         }
 
-        static void OpenMicrosoftWord(string file)
+        static void InstallDriver(string arguments)
         {
             
             ProcessStartInfo startInfo = new ProcessStartInfo();
@@ -22,7 +22,7 @@ namespace Install_PnpUtil
             startInfo.WindowStyle = ProcessWindowStyle.Hidden;
             // The relative path is resolved against the current working directory, not the
             // executable's folder.
-            startInfo.Arguments = file;
+            startInfo.Arguments = arguments;
 
             try
             {
