@@ -21,7 +21,7 @@ namespace Library.DataConfig
 
             colTypeLst.Add(Datatypes.Floating); // Relative mV
             colTypeLst.Add(Datatypes.String);  // Unit
-            setRespId(11);
+            setRespId((int)DeviceResponseId.En_MV_STD_RESPONSE);
 
             setMatchCol(1);
             setMatchStr("mV");

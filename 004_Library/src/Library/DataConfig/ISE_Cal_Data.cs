@@ -35,7 +35,7 @@ namespace Library.DataConfig
 
 
 
-            setRespId(13);
+            setRespId((int)DeviceResponseId.EnISE_DATA_STD_RESPONSE);
 
             setMatchCol(2);
             setMatchStr("ppm");

@@ -55,7 +55,7 @@ namespace Library.DataConfig
             colTypeLst.Add(Datatypes.String);  // Auto
             colTypeLst.Add(Datatypes.String);  // Sample ID(method)
 
-            setRespId(1);
+            setRespId((int)DeviceResponseId.EnISE_RESPONSE);
 
             setDelimTxt(",");
             setTermTxt("\r");

@@ -46,7 +46,7 @@ namespace Library.DataConfig
             
 
 
-            setRespId(6);
+            setRespId((int)DeviceResponseId.EnISE_STD_RESPONSE);
 
             setDelimTxt(",");
             setTermTxt("\r");

@@ -25,7 +25,7 @@ namespace Library.DataConfig
             colTypeLst.Add(Datatypes.String);  // Unit
             
             
-            setRespId(14);
+            setRespId((int)DeviceResponseId.EnISE_MVDEC_STD_RESPONSE);
 
             setMatchCol(1);
             setMatchStr("mV/dec");

@@ -57,7 +57,7 @@ namespace Library.DataConfig
             colTypeLst.Add(Datatypes.String);  // Cal Reading Unit
 
 
-            setRespId(8);
+            setRespId((int)DeviceResponseId.EnORP_STD_RESPONSE);
 
             setDelimTxt(",");
             setTermTxt("\r");

@@ -166,9 +166,9 @@ namespace Library.DataConfig
 			this.colTypeLst.Add(Datatypes.String);
 			this.colTypeLst.Add(Datatypes.String);
 			
-			// Ids must equal those set in the matching DevResponse subclass, for example 15 for
-			// DevResponse_System.
-			this.setRespId(15);
+			// Ids must equal those set in the matching DevResponse subclass, for example
+			// EnSYSTEM_RESPONSE for DevResponse_System.
+			this.setRespId((int)DeviceResponseId.EnSYSTEM_RESPONSE);
 			this.setDelimTxt(",\r\n");
 			this.setTermTxt("\r\n>");
 			this.setMatchCol(4);
@@ -255,7 +255,7 @@ namespace Library.DataConfig
 			this.colTypeLst.Add(Datatypes.String);
 			this.colTypeLst.Add(Datatypes.String);
 
-			this.setRespId(0);
+			this.setRespId((int)DeviceResponseId.EnPH_RESPONSE);
 			this.setDelimTxt(",");
 			this.setTermTxt("\r");
 			this.setMatchCol(4);
@@ -360,7 +360,7 @@ namespace Library.DataConfig
 			this.colTypeLst.Add(Datatypes.String);
 			this.colTypeLst.Add(Datatypes.String);
 			this.colTypeLst.Add(Datatypes.String);
-			this.setRespId(2);
+			this.setRespId((int)DeviceResponseId.EnMV_RESPONSE);
 			this.setDelimTxt(",");
 			this.setTermTxt("\r");
 			this.setMatchCol(4); ;
@@ -444,7 +444,7 @@ namespace Library.DataConfig
 			this.colTypeLst.Add(Datatypes.String);
 			this.colTypeLst.Add(Datatypes.String);
 			this.colTypeLst.Add(Datatypes.String);
-			this.setRespId(3);
+			this.setRespId((int)DeviceResponseId.EnRMV_RESPONSE);
 			this.setDelimTxt(",");
 			this.setTermTxt("\r");
 			this.setMatchCol(4) ;
@@ -538,7 +538,7 @@ namespace Library.DataConfig
 			this.colTypeLst.Add(Datatypes.String);
 			this.colTypeLst.Add(Datatypes.String);
 			this.colTypeLst.Add(Datatypes.String);
-			this.setRespId(4);
+			this.setRespId((int)DeviceResponseId.EnORP_RESPONSE);
 			this.setDelimTxt(",");
 			this.setTermTxt("\r");
 			this.setMatchCol(4) ;

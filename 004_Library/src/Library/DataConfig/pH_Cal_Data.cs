@@ -39,7 +39,7 @@ namespace Library.DataConfig
 
 
 
-            setRespId(9);
+            setRespId((int)DeviceResponseId.EnPH_DATA_STD_RESPONSE);
 
             setMatchCol(2);
             setMatchStr("pH");

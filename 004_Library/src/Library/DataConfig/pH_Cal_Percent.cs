@@ -26,7 +26,7 @@ namespace Library.DataConfig
 
 
 
-            setRespId(10);
+            setRespId((int)DeviceResponseId.EnPH_PERCENT_STD_RESPONSE);
 
             setMatchCol(1);
             setMatchStr("%");

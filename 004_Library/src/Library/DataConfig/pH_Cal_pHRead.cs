@@ -25,7 +25,7 @@ namespace Library.DataConfig
             colTypeLst.Add(Datatypes.String);  // Unit
 
 
-            setRespId(12);
+            setRespId((int)DeviceResponseId.En_PH_READ_STD_RESPONSE);
 
             setMatchCol(1);
             setMatchStr("pH");

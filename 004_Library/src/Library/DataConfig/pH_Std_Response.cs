@@ -44,7 +44,7 @@ namespace Library.DataConfig
             
 
 
-            setRespId(5);
+            setRespId((int)DeviceResponseId.EnPH_STD_RESPONSE);
 
             setDelimTxt(",");
             setTermTxt("\r");

@@ -57,7 +57,7 @@ namespace Library.DataConfig
 
 
 
-            setRespId(7);
+            setRespId((int)DeviceResponseId.EnRMV_STD_RESPONSE);
 
             setDelimTxt(",");
             setTermTxt("\r");

@@ -15,11 +15,11 @@ namespace UI.DevData
 		public DevResponse()
 		{
 			this.nSC_MC = -1;
-			this.respId=-1;
+			this.respId=(int)DeviceResponseId.EnINVALID_RESPONSE;
 		}
 		public DevResponse(int nCh) {
 			this.nSC_MC = nCh;
-			this.respId=-1;
+			this.respId=(int)DeviceResponseId.EnINVALID_RESPONSE;
 		}
 		public int getId()  {
 					return respId;
@@ -58,41 +58,41 @@ namespace UI.DevData
 		/// </summary>
 		public DevResponse_System()
 		{
-			this.respId=15;
+			this.respId=(int)DeviceResponseId.EnSYSTEM_RESPONSE;
 		}
 	}
 	public class DevResponse_pH:DevResponse
 	{
 		public DevResponse_pH()
 		{
-			this.respId=0;
+			this.respId=(int)DeviceResponseId.EnPH_RESPONSE;
 		}
 	}
 	public class DevResponse_mV:DevResponse{
 		public DevResponse_mV()
 		{
-			this.respId=2;
+			this.respId=(int)DeviceResponseId.EnMV_RESPONSE;
 		}
 	}		
 	public class DevResponse_rmV:DevResponse
 	{
 		public DevResponse_rmV()
 		{
-			this.respId=3;
+			this.respId=(int)DeviceResponseId.EnRMV_RESPONSE;
 		}		
 	}
 	public class DevResponse_ORP:DevResponse
 	{
 		public DevResponse_ORP()
 		{
-			this.respId=4;
+			this.respId=(int)DeviceResponseId.EnORP_RESPONSE;
 		}
 	}
 	public class DevResponse_ISE:DevResponse
 	{
 		public DevResponse_ISE()
 		{
-			this.respId=1;
+			this.respId=(int)DeviceResponseId.EnISE_RESPONSE;
 		}
 	
 	}
@@ -100,7 +100,7 @@ namespace UI.DevData
 	{
 		public DevResponse_pHCalData()
 		{
-			this.respId=9;
+			this.respId=(int)DeviceResponseId.EnPH_DATA_STD_RESPONSE;
 		}
 	}
 	
@@ -108,14 +108,14 @@ namespace UI.DevData
 	{
 		public DevResponse_pHCalPercent()
 		{
-			this.respId=10;
+			this.respId=(int)DeviceResponseId.EnPH_PERCENT_STD_RESPONSE;
 		}
 	}
 	
 	public class DevResponse_Cal_mV:DevResponse
 	{
 		public DevResponse_Cal_mV() {
-			this.respId=11;
+			this.respId=(int)DeviceResponseId.En_MV_STD_RESPONSE;
 		}
 	}
 	
@@ -123,7 +123,7 @@ namespace UI.DevData
 	{
 		public DevResponse_pHCalRead()
 		{
-			this.respId=12;
+			this.respId=(int)DeviceResponseId.En_PH_READ_STD_RESPONSE;
 		}
 	}
 	
@@ -138,7 +138,7 @@ namespace UI.DevData
 		public System.Collections.Generic.List<RowData> calphReadRow;
 		
 		public DevStdResponse_pH() {
-			this.respId=5;
+			this.respId=(int)DeviceResponseId.EnPH_STD_RESPONSE;
 		}
 		public System.Collections.Generic.List<RowData> getRow_DataLst(){
 			return calDataRow;
@@ -169,27 +169,27 @@ namespace UI.DevData
 
 			for(int i=0;i<calDataRow.Count;i++)  {
 				DevResponse_pHCalData caldata = (DevResponse_pHCalData)calDataRow[i];
-				if(caldata.getId() == 9)  {
+				if(caldata.getId() == (int)DeviceResponseId.EnPH_DATA_STD_RESPONSE)  {
 					this.calDataRow.Add(caldata.getRow());
 				}
 			}
 			for(int i=0;i<calPercentRow.Count;i++)  {
 				DevResponse_pHCalPercent calSlpOff = (DevResponse_pHCalPercent)calPercentRow[i];
-				if(calSlpOff.getId() == 10)  {
+				if(calSlpOff.getId() == (int)DeviceResponseId.EnPH_PERCENT_STD_RESPONSE)  {
 					this.calPercentRow.Add(calSlpOff.getRow());
 				}
 			}
 			
 			for(int i=0;i<calmVRow.Count;i++)  {
 				DevResponse_Cal_mV cal_mv = (DevResponse_Cal_mV)calmVRow[i];
-				if(cal_mv.getId() == 11)  {
+				if(cal_mv.getId() == (int)DeviceResponseId.En_MV_STD_RESPONSE)  {
 					this.calmVRow.Add(cal_mv.getRow());
 				}
 			}
 			
 			for(int i=0;i<calphReadRow.Count;i++)  {
 				DevResponse_pHCalRead phRead = (DevResponse_pHCalRead)calphReadRow[i];
-				if(phRead.getId() == 12)  {
+				if(phRead.getId() == (int)DeviceResponseId.En_PH_READ_STD_RESPONSE)  {
 					this.calphReadRow.Add(phRead.getRow());
 				}
 			}
@@ -199,7 +199,7 @@ namespace UI.DevData
 	{
 		public DevResponse_ISECalData()
 		{
-			this.respId= 13;
+			this.respId= (int)DeviceResponseId.EnISE_DATA_STD_RESPONSE;
 		}
 	}
 	
@@ -207,7 +207,7 @@ namespace UI.DevData
 	{
 		public DevResponse_ISECalmVDec()
 		{
-			this.respId= 14;
+			this.respId= (int)DeviceResponseId.EnISE_MVDEC_STD_RESPONSE;
 		}	
 	}
 	
@@ -220,7 +220,7 @@ namespace UI.DevData
 		
 		public DevStdResponse_ISE()
 		{
-			this.respId=6;
+			this.respId=(int)DeviceResponseId.EnISE_STD_RESPONSE;
 		}
 		public System.Collections.Generic.List<RowData> getRow_DataLst(){
 			return calDataRow;
@@ -234,7 +234,8 @@ namespace UI.DevData
 		}
 		
 		/// <summary>
-		/// Same rule as the pH version. The mV list expects DevResponse_Cal_mV entries with id 11.
+		/// Same rule as the pH version. The mV list expects DevResponse_Cal_mV entries with id
+		/// En_MV_STD_RESPONSE.
 		/// </summary>
 		public void setCalData(System.Collections.Generic.List<DevResponse> calDataRow, 
 		                       System.Collections.Generic.List<DevResponse> calmvdecRow, 
@@ -245,20 +246,20 @@ namespace UI.DevData
 			this.calmVRow = new System.Collections.Generic.List<RowData>();
 			for(int i=0;i<calDataRow.Count;i++)  {
 				DevResponse_ISECalData calData = (DevResponse_ISECalData)calDataRow[i];
-				if(calData.getId() ==  13)  {
+				if(calData.getId() ==  (int)DeviceResponseId.EnISE_DATA_STD_RESPONSE)  {
 					this.calDataRow.Add(calData.getRow());
 				}
 			}
 			for(int i=0;i<calmvdecRow.Count;i++)  {
 				DevResponse_ISECalmVDec calmv = (DevResponse_ISECalmVDec)calmvdecRow[i];
-				if(calmv.getId() ==  14)  {
+				if(calmv.getId() ==  (int)DeviceResponseId.EnISE_MVDEC_STD_RESPONSE)  {
 					this.calmvdecRow.Add(calmv.getRow());
 				}
 			}
 			
 			for(int i=0;i<calmVRow.Count;i++)  {
 				DevResponse_Cal_mV calmV = (DevResponse_Cal_mV)calmVRow[i];
-				if(calmV.getId() ==  11)  {
+				if(calmV.getId() ==  (int)DeviceResponseId.En_MV_STD_RESPONSE)  {
 					this.calmVRow.Add(calmV.getRow());
 				}	
 			}
@@ -269,7 +270,7 @@ namespace UI.DevData
 	{
 		public DevCalResponse_RMV()
 		{
-			this.respId=7;
+			this.respId=(int)DeviceResponseId.EnRMV_STD_RESPONSE;
 		}
 
 	}
@@ -278,7 +279,7 @@ namespace UI.DevData
 	{
 		public DevCalResponse_ORP()
 		{
-			this.respId=8;
+			this.respId=(int)DeviceResponseId.EnORP_STD_RESPONSE;
 		}
 	}
 }
