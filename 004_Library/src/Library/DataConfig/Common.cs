@@ -91,50 +91,50 @@ namespace Library.DataConfig
             // remove "\n/r" from the end of the date time.
             s = s.TrimEnd(charsToTrim);
             s = s.Replace('-', '/');
-            String str1, str2, str3, str4, str5, str6;
-            Int32 i, j, k, l, index;
+            String day, month, year, hour, minute, second;
+            Int32 firstSlash, secondSlash, firstColon, secondColon, space;
             try
             {
-                i = s.IndexOf('/');
-                j = s.IndexOf('/', i + 1);
-                index = s.IndexOf(' ', j + 1);
-                k = s.IndexOf(':');
-                l = s.IndexOf(':', k + 1);
-                str1 = s.Substring(0, i);
-                str2 = s.Substring(i + 1, j - i - 1);
-                str3 = s.Substring(j + 1, index - j - 1);
-                str4 = s.Substring(index + 1, k - index - 1);
-                str4 = str4.TrimStart((Char[])null);
+                firstSlash = s.IndexOf('/');
+                secondSlash = s.IndexOf('/', firstSlash + 1);
+                space = s.IndexOf(' ', secondSlash + 1);
+                firstColon = s.IndexOf(':');
+                secondColon = s.IndexOf(':', firstColon + 1);
+                day = s.Substring(0, firstSlash);
+                month = s.Substring(firstSlash + 1, secondSlash - firstSlash - 1);
+                year = s.Substring(secondSlash + 1, space - secondSlash - 1);
+                hour = s.Substring(space + 1, firstColon - space - 1);
+                hour = hour.TrimStart();
 
-                str5 = s.Substring(k + 1, l - k - 1);
-                str6 = s.Substring(l + 1, s.Length - l - 1);
+                minute = s.Substring(firstColon + 1, secondColon - firstColon - 1);
+                second = s.Substring(secondColon + 1, s.Length - secondColon - 1);
 
-                if (str1.Length < 2)
+                if (day.Length < 2)
                 {
-                    str1 = "0" + str1;
+                    day = "0" + day;
                 }
-                if (str2.Length < 2)
+                if (month.Length < 2)
                 {
-                    str2 = "0" + str2;
+                    month = "0" + month;
                 }
-                if (str3.Length < 4)
+                if (year.Length < 4)
                 {
-                    str3 = "20" + str3;
+                    year = "20" + year;
                 }
-                if (str4.Length < 2)
+                if (hour.Length < 2)
                 {
-                    str4 = "0" + str4;
+                    hour = "0" + hour;
                 }
-                if (str5.Length < 2)
+                if (minute.Length < 2)
                 {
-                    str5 = "0" + str5;
+                    minute = "0" + minute;
                 }
-                if (str6.Length < 2)
+                if (second.Length < 2)
                 {
-                    str6 = "0" + str6;
+                    second = "0" + second;
                 }
 
-                s = str1 + "/" + str2 + "/" + str3 + " " + str4 + ":" + str5 + ":" + str6;
+                s = day + "/" + month + "/" + year + " " + hour + ":" + minute + ":" + second;
             }
             catch (Exception)
             {
@@ -244,8 +244,8 @@ namespace Library.DataConfig
             char[] charsToTrim = { '\n', '\r', ' ' };
             DateTime dt = new DateTime();
             Boolean isDateConversion = false;
-            String str1, str2, str3, str4, str5, str6;
-            Int32 i, j, k,l,index;
+            String day, month, year, hour, minute, second;
+            Int32 firstSlash, secondSlash, firstColon,secondColon,space;
 
             List<LogViewListData> logViewList = new List<LogViewListData>();
             for (int k1 = 0; k1 < sdList.Count; k1++)
@@ -259,47 +259,47 @@ namespace Library.DataConfig
                 s = s.Replace('-', '/');
                 try
                 {
-                    i = s.IndexOf('/');
-                    j = s.IndexOf('/', i + 1);
-                    index = s.IndexOf(' ', j + 1);
-                    k = s.IndexOf(':');
-                    l = s.IndexOf(':', k + 1);
+                    firstSlash = s.IndexOf('/');
+                    secondSlash = s.IndexOf('/', firstSlash + 1);
+                    space = s.IndexOf(' ', secondSlash + 1);
+                    firstColon = s.IndexOf(':');
+                    secondColon = s.IndexOf(':', firstColon + 1);
                     
-                    str1 = s.Substring(0, i);
-                    str2 = s.Substring(i + 1, j - i - 1);
-                    str3 = s.Substring(j + 1, index - j - 1);
-                    str4 = s.Substring(index + 1, k - index - 1);
-                    str4 = str4.TrimStart((Char[])null);
+                    day = s.Substring(0, firstSlash);
+                    month = s.Substring(firstSlash + 1, secondSlash - firstSlash - 1);
+                    year = s.Substring(secondSlash + 1, space - secondSlash - 1);
+                    hour = s.Substring(space + 1, firstColon - space - 1);
+                    hour = hour.TrimStart();
 
-                    str5 = s.Substring(k + 1, l - k - 1);
-                    str6 = s.Substring(l + 1, s.Length - l - 1);
+                    minute = s.Substring(firstColon + 1, secondColon - firstColon - 1);
+                    second = s.Substring(secondColon + 1, s.Length - secondColon - 1);
 
-                    if (str1.Length < 2)
+                    if (day.Length < 2)
                     {
-                        str1 = "0" + str1;
+                        day = "0" + day;
                     }
-                    if (str2.Length < 2)
+                    if (month.Length < 2)
                     {
-                        str2 = "0" + str2;
+                        month = "0" + month;
                     }
-                    if (str3.Length < 4)
+                    if (year.Length < 4)
                     {
-                        str3 = "20" + str3;
+                        year = "20" + year;
                     }
-                    if (str4.Length < 2)
+                    if (hour.Length < 2)
                     {
-                        str4 = "0" + str4;
+                        hour = "0" + hour;
                     }
-                    if (str5.Length < 2)
+                    if (minute.Length < 2)
                     {
-                        str5 = "0" + str5;
+                        minute = "0" + minute;
                     }
-                    if (str6.Length < 2)
+                    if (second.Length < 2)
                     {
-                        str6 = "0" + str6;
+                        second = "0" + second;
                     }
 
-                    s = str1 + "/" + str2 + "/" + str3 + " " + str4 + ":" + str5 + ":" + str6;
+                    s = day + "/" + month + "/" + year + " " + hour + ":" + minute + ":" + second;
                 }
                 catch (Exception)
                 {
@@ -379,8 +379,8 @@ namespace Library.DataConfig
             char[] charsToTrim = { '\n', '\r', ' ' };
             DateTime dt = new DateTime();
             Boolean isDateConversion = false;
-            String str1, str2, str3, str4, str5, str6;
-            Int32 i, j, k, l, index;
+            String day, month, year, hour, minute, second;
+            Int32 firstSlash, secondSlash, firstColon, secondColon, space;
             List<LogViewListData> logViewList = new List<LogViewListData>();
 
             for (int k1 = 0; k1 < sdList.Count; k1++)
@@ -394,47 +394,47 @@ namespace Library.DataConfig
                 s = s.Replace('-', '/');
                 try
                 {
-                    i = s.IndexOf('/');
-                    j = s.IndexOf('/', i + 1);
-                    index = s.IndexOf(' ', j + 1);
-                    k = s.IndexOf(':');
-                    l = s.IndexOf(':', k + 1);
+                    firstSlash = s.IndexOf('/');
+                    secondSlash = s.IndexOf('/', firstSlash + 1);
+                    space = s.IndexOf(' ', secondSlash + 1);
+                    firstColon = s.IndexOf(':');
+                    secondColon = s.IndexOf(':', firstColon + 1);
 
-                    str1 = s.Substring(0, i);
-                    str2 = s.Substring(i + 1, j - i - 1);
-                    str3 = s.Substring(j + 1, index - j - 1);
-                    str4 = s.Substring(index + 1, k - index - 1);
-                    str4 = str4.TrimStart((Char[])null);
+                    day = s.Substring(0, firstSlash);
+                    month = s.Substring(firstSlash + 1, secondSlash - firstSlash - 1);
+                    year = s.Substring(secondSlash + 1, space - secondSlash - 1);
+                    hour = s.Substring(space + 1, firstColon - space - 1);
+                    hour = hour.TrimStart();
 
-                    str5 = s.Substring(k + 1, l - k - 1);
-                    str6 = s.Substring(l + 1, s.Length - l - 1);
+                    minute = s.Substring(firstColon + 1, secondColon - firstColon - 1);
+                    second = s.Substring(secondColon + 1, s.Length - secondColon - 1);
 
-                    if (str1.Length < 2)
+                    if (day.Length < 2)
                     {
-                        str1 = "0" + str1;
+                        day = "0" + day;
                     }
-                    if (str2.Length < 2)
+                    if (month.Length < 2)
                     {
-                        str2 = "0" + str2;
+                        month = "0" + month;
                     }
-                    if (str3.Length < 4)
+                    if (year.Length < 4)
                     {
-                        str3 = "20" + str3;
+                        year = "20" + year;
                     }
-                    if (str4.Length < 2)
+                    if (hour.Length < 2)
                     {
-                        str4 = "0" + str4;
+                        hour = "0" + hour;
                     }
-                    if (str5.Length < 2)
+                    if (minute.Length < 2)
                     {
-                        str5 = "0" + str5;
+                        minute = "0" + minute;
                     }
-                    if (str6.Length < 2)
+                    if (second.Length < 2)
                     {
-                        str6 = "0" + str6;
+                        second = "0" + second;
                     }
 
-                    s = str1 + "/" + str2 + "/" + str3 + " " + str4 + ":" + str5 + ":" + str6;
+                    s = day + "/" + month + "/" + year + " " + hour + ":" + minute + ":" + second;
                 }
                 catch (Exception)
                 {
