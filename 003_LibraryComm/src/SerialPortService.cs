@@ -90,10 +90,10 @@ namespace Library.Comm
                     var currentSerialPorts = GetAvailableSerialPorts();
                     // SequenceEqual is order-sensitive, so the same ports in a different order
                     // count as a change.
-                    var comparisonResult = !_serialPorts.SequenceEqual(currentSerialPorts);
+                    var portListChanged = !_serialPorts.SequenceEqual(currentSerialPorts);
                     // A removal that drops the port list while the in-use port was listed is
                     // ignored, so the snapshot keeps that port and listeners are not told.
-                    if (comparisonResult && eventType == EventType.Removal && _serialPorts.Contains(portInUse))
+                    if (portListChanged && eventType == EventType.Removal && _serialPorts.Contains(portInUse))
                     {
                         return;
                     }
