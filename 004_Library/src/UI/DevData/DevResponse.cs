@@ -53,7 +53,7 @@ namespace UI.DevData
 	public class DevResponse_System :DevResponse
 	{
 		/// <summary>
-		/// Each subclass id must match the respId of its parser in Transaction.cs, or id checks in
+		/// Each subclass id must match the respId of its parser in Response.cs, or id checks in
 		/// consumers will not recognise it.
 		/// </summary>
 		public DevResponse_System()
