@@ -27,7 +27,7 @@ namespace Library.DataConfig
 		protected string matchStr = "";
 		protected int tokensUsed = 0;
 		/// <summary>
-		/// Never read or changed in the code shown.
+		/// Never read or changed by these parsers.
 		/// </summary>
 		protected string modIdnTxt = "ORDS12";
 
